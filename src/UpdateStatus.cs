@@ -1,0 +1,28 @@
+using UnityEngine;
+
+public enum IntObject
+{
+	DOOR = 0,
+	DOORKEY,
+	DRAWER,
+	DRAWERKEY,
+	PAPER,
+	PAINT,
+	PAINTSPLITE,
+	SAFE,
+	BLOODTEXT,
+	WALL,
+	SAFELOCK,
+	TOTAL_OBJECT,
+}
+
+public enum Status
+{
+	IDLE = 0,
+	PICK_DOORKEY,
+	PICK_DRAWERKEY,
+	PICK_PAINT,
+	PICK_DOCUMENT,
+	SET_PASSWORD,
+	TOTAL_STATE,
+}
