@@ -45,7 +45,7 @@ public class Tutorial : MonoBehaviour {
 		previousDirection = Camera.main.transform.forward;
 		door = GameObject.Find ("Door");
 		drawerKey = GameObject.Find ("Drawer Key");
-		(tutorialText.GetComponent ("ChangeText") as ChangeText).ChangeText ("Turn your head in any direction to look around");
+		(tutorialText.GetComponent ("FadeText") as FadeText).ChangeText ("Turn your head in any direction to look around");
 	}
 	
 	// Update is called once per frame
@@ -62,7 +62,7 @@ public class Tutorial : MonoBehaviour {
 				if(currentObject.name == "Door")
 				{
 					ShowDescription("This door is locked, I need to find the key to unlock it");
-					tutorialText.GetComponent ("ChangeText").SendMessage("ChangeText","Speech will show at the bottom of screen\nwhen focus on object");
+					tutorialText.GetComponent ("FadeText").SendMessage("ChangeText","Speech will show at the bottom of screen\nwhen focus on object");
 					timer = 0;
 					state = Phase.GETKEY;
 				}
@@ -71,7 +71,7 @@ public class Tutorial : MonoBehaviour {
 			{
 				if(currentObject.name == "Drawer Key")
 				{
-					tutorialText.GetComponent ("ChangeText").SendMessage("ChangeText","Good job, now the key has been picked up");
+					tutorialText.GetComponent ("FadeText").SendMessage("ChangeText","Good job, now the key has been picked up");
 					timer = 0;
 					StartCoroutine (GetDrawerKey());
 				}
@@ -81,7 +81,7 @@ public class Tutorial : MonoBehaviour {
 				if(currentObject.name == "Door")
 				{
 					ShowDescription("Nope.. it cant unlock it...");
-					tutorialText.GetComponent ("ChangeText").SendMessage("ChangeText","Seem like the key is not for the door");
+					tutorialText.GetComponent ("FadeText").SendMessage("ChangeText","Seem like the key is not for the door");
 					timer = 0;
 					state = Phase.DISCARD;
 				}
@@ -92,7 +92,7 @@ public class Tutorial : MonoBehaviour {
 		{
 			if(timer > 5)
 			{
-				tutorialText.GetComponent ("ChangeText").SendMessage("ChangeText","Now try to look at the door to open it");
+				tutorialText.GetComponent ("FadeText").SendMessage("ChangeText","Now try to look at the door to open it");
 				timer =0;
 				state = Phase.LOOKDOOR2;
 				(GetComponent ("SelectObject") as SelectObject).reset ();
@@ -102,7 +102,7 @@ public class Tutorial : MonoBehaviour {
 		{
 			if(timer > 5)
 			{
-				tutorialText.GetComponent ("ChangeText").SendMessage("ChangeText","You need a key to open it\nnow try to pick up the key on the table");
+				tutorialText.GetComponent ("FadeText").SendMessage("ChangeText","You need a key to open it\nnow try to pick up the key on the table");
 				timer =0;
 				state = Phase.GETKEY2;
 				(GetComponent ("SelectObject") as SelectObject).reset ();
@@ -112,7 +112,7 @@ public class Tutorial : MonoBehaviour {
 		{
 			if(timer > 4)
 			{
-				tutorialText.GetComponent ("ChangeText").SendMessage("ChangeText","Now try to use the key on the door");
+				tutorialText.GetComponent ("FadeText").SendMessage("ChangeText","Now try to use the key on the door");
 				timer =0;
 				state = Phase.OPENDOOR2;
 				(GetComponent ("SelectObject") as SelectObject).reset ();
@@ -122,7 +122,7 @@ public class Tutorial : MonoBehaviour {
 		{
 			if(timer>4)
 			{
-				tutorialText.GetComponent ("ChangeText").SendMessage("ChangeText","To discard a picked up item, look downward");
+				tutorialText.GetComponent ("FadeText").SendMessage("ChangeText","To discard a picked up item, look downward");
 				timer = 0;
 				state = Phase.DISCARD2;
 			}
@@ -233,7 +233,7 @@ public class Tutorial : MonoBehaviour {
 			audio.Play ();
 			drawerKey.SetActive(true);
 			holdingObject.AddComponent ("DiscardObject");
-			tutorialText.GetComponent ("ChangeText").SendMessage("ChangeText","Well Done\nnow find your way to get out of this room");
+			tutorialText.GetComponent ("FadeText").SendMessage("ChangeText","Well Done\nnow find your way to get out of this room");
 			state = Phase.END;//continue to end testing
 		}
 	}
@@ -252,7 +252,7 @@ public class Tutorial : MonoBehaviour {
 		if(totalAngle > 360)
 		{
 			state = Phase.LOOKDOOR;
-			tutorialText.GetComponent ("ChangeText").SendMessage("ChangeText","To pick or use item\nfocus the item on the middle of screen");
+			tutorialText.GetComponent ("FadeText").SendMessage("ChangeText","To pick or use item\nfocus the item on the middle of screen");
 			timer = 0;
 		}
 	}
