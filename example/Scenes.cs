@@ -1,8 +1,9 @@
 /*
  * Stand-in for the scene files Menu and TheRoom, which are not written: builds the objects that the
  * scripts find by name, with the colliders, components and public fields that the Inspector would
- * fill. The player stands at the origin; each selectable object is more than 30 degrees from the
- * others, so that a look at it hits it first.
+ * fill. The player stands at the origin; a look at an object hits it first, and the selectable
+ * objects stand more than 30 degrees apart, but for what lies in or on another: the Paper in the
+ * Drawer, the Door Key in the Safe, the Blood Text on the Wall and the wheels on the Safe Lock.
  */
 using UnityEngine;
 
