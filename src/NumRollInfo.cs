@@ -35,7 +35,7 @@ public class NumRollInfo : MonoBehaviour
 		if (rotating)
 		{
 			timer += Time.deltaTime;
-			if (timer >= timeToRotate)
+			while (rotating && timer >= timeToRotate)
 			{
 				Quaternion rotation = transform.localRotation;
 				Vector3 euler = rotation.eulerAngles;
@@ -43,7 +43,7 @@ public class NumRollInfo : MonoBehaviour
 				rotation.eulerAngles = euler;
 				transform.localRotation = rotation;
 				angleCounter += rotateSpeed;
-				timer = 0;
+				timer -= timeToRotate;
 				// Sixteen steps of 2.25 reach 36 degrees, one tenth of a turn.
 				if (angleCounter >= 36)
 				{
@@ -54,6 +54,7 @@ public class NumRollInfo : MonoBehaviour
 						currentNumber = 10 - currentNumber;
 					rotating = false;
 					angleCounter = 0;
+					timer = 0;
 				}
 			}
 		}

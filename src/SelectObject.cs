@@ -43,7 +43,7 @@ public class SelectObject : MonoBehaviour {
 				}
 			}		
 			else
-				selectedItem = null;
+				reset();
 		}
 		else
 		{

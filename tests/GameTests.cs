@@ -90,6 +90,8 @@ public class GameTests
 		plain.AddComponent<Collider>();
 		Play("look Plain 0.02");
 		Assert.Null(select.selectedItem);
+		Play("look Door 0.6", "look Plain 0.02", "look Door 0.6");
+		Assert.Null(select.selectedItem);
 		Play("look Door 1.1");
 		Assert.Equal("Door", select.selectedItem.name);
 		Play("look down 0.02");
@@ -207,7 +209,7 @@ public class GameTests
 		for (int roll = 1; roll <= 10; roll++)
 		{
 			info.rotating = true;
-			Play("wait 0.4");
+			Play("wait 0.1");
 			Assert.False(info.rotating);
 			Assert.Equal(roll % 10, info.currentNumber);
 		}
