@@ -169,7 +169,7 @@ public class PlayerUpdate : MonoBehaviour
 		{
 			return 0;
 		}
-		return Mathf.Acos((v1.x * v2.x + v1.y * v2.y + v1.z * v2.z) / (v1.magnitude * v2.magnitude)) * 180 / 3.1415927f;
+		return Mathf.Acos((v1.x * v2.x + v1.y * v2.y + v1.z * v2.z) / (v1.magnitude * v2.magnitude)) * 180 / Mathf.PI;
 	}
 	
 	public virtual void UpdateIdle()

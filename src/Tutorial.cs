@@ -157,7 +157,7 @@ public class Tutorial : MonoBehaviour {
 	public float Angle(Vector3 v1, Vector3 v2)
 	{
 		if(v1 != v2) //for having equal vector cause reset angle to 0
-        	return Mathf.Acos(Mathf.Clamp((v1.x*v2.x+v1.y*v2.y+v1.z*v2.z)/(v1.magnitude*v2.magnitude), -1f, 1f))*180/3.1415927f;
+        	return Mathf.Acos(Mathf.Clamp((v1.x*v2.x+v1.y*v2.y+v1.z*v2.z)/(v1.magnitude*v2.magnitude), -1f, 1f))*180/Mathf.PI;
 		else
 			return 0;
 	}
