@@ -36,27 +36,27 @@ public class PlayerUpdate : MonoBehaviour
 		downVector.z = 0;
 		currentObject = (GetComponent("SelectObject") as SelectObject).selectedItem;
 		previousObject = null;
-		allObject = new GameObject[11];
-		allObject[0] = GameObject.Find("Door");
-		allObject[1] = GameObject.Find("Door Key");
-		allObject[2] = GameObject.Find("Drawer");
-		allObject[3] = GameObject.Find("Drawer Key");
-		allObject[4] = GameObject.Find("Paper");
-		allObject[5] = GameObject.Find("Paint");
-		allObject[6] = GameObject.Find("Paint Splite");
-		allObject[7] = GameObject.Find("Safe");
-		allObject[8] = GameObject.Find("Blood Text");
-		allObject[9] = GameObject.Find("Wall");
-		allObject[10] = GameObject.Find("Safe Lock");
-		allObject[6].particleEmitter.emit = false;
-		allObject[8].SetActive(false);
-		allObject[4].collider.enabled = false;
-		allObject[1].collider.enabled = false;
+		allObject = new GameObject[(int)IntObject.TOTAL_OBJECT];
+		allObject[(int)IntObject.DOOR] = GameObject.Find("Door");
+		allObject[(int)IntObject.DOORKEY] = GameObject.Find("Door Key");
+		allObject[(int)IntObject.DRAWER] = GameObject.Find("Drawer");
+		allObject[(int)IntObject.DRAWERKEY] = GameObject.Find("Drawer Key");
+		allObject[(int)IntObject.PAPER] = GameObject.Find("Paper");
+		allObject[(int)IntObject.PAINT] = GameObject.Find("Paint");
+		allObject[(int)IntObject.PAINTSPLITE] = GameObject.Find("Paint Splite");
+		allObject[(int)IntObject.SAFE] = GameObject.Find("Safe");
+		allObject[(int)IntObject.BLOODTEXT] = GameObject.Find("Blood Text");
+		allObject[(int)IntObject.WALL] = GameObject.Find("Wall");
+		allObject[(int)IntObject.SAFELOCK] = GameObject.Find("Safe Lock");
+		allObject[(int)IntObject.PAINTSPLITE].particleEmitter.emit = false;
+		allObject[(int)IntObject.BLOODTEXT].SetActive(false);
+		allObject[(int)IntObject.PAPER].collider.enabled = false;
+		allObject[(int)IntObject.DOORKEY].collider.enabled = false;
 		for (int count = 0; count < 6; count++)
 		{
 			GameObject.Find((RuntimeServices.op_Addition("NumberRoll ", count))).collider.enabled = false;
 		}
-		allObject[10].SetActive(false);
+		allObject[(int)IntObject.SAFELOCK].SetActive(false);
 	}
 	
 	public virtual void Update()
@@ -276,13 +276,13 @@ public class PlayerUpdate : MonoBehaviour
 		Destroy(holdingObject);
 		audio.clip = paintSplite;
 		audio.Play();
-		allObject[6].particleEmitter.emit = true;
+		allObject[(int)IntObject.PAINTSPLITE].particleEmitter.emit = true;
 		yield return new WaitForSeconds(0.2f);
-		allObject[8].SetActive(true);
-		allObject[9].collider.enabled = false;
-		allObject[5].SetActive(true);
-		allObject[5].collider.enabled = false;
-		Destroy(allObject[5].gameObject.transform.FindChild("Surface").gameObject);
+		allObject[(int)IntObject.BLOODTEXT].SetActive(true);
+		allObject[(int)IntObject.WALL].collider.enabled = false;
+		allObject[(int)IntObject.PAINT].SetActive(true);
+		allObject[(int)IntObject.PAINT].collider.enabled = false;
+		Destroy(allObject[(int)IntObject.PAINT].gameObject.transform.FindChild("Surface").gameObject);
 	}
 	
 	public virtual IEnumerator OpenDrawer()
@@ -290,15 +290,15 @@ public class PlayerUpdate : MonoBehaviour
 		Destroy(holdingObject);
 		audio.clip = drawer;
 		audio.Play();
-		while (allObject[2].transform.position.z > 1.9f)
+		while (allObject[(int)IntObject.DRAWER].transform.position.z > 1.9f)
 		{
-			Vector3 newLoc = allObject[2].transform.position;
-			newLoc.z = allObject[2].transform.position.z - Time.deltaTime;
-			allObject[2].transform.position = newLoc;
+			Vector3 newLoc = allObject[(int)IntObject.DRAWER].transform.position;
+			newLoc.z = allObject[(int)IntObject.DRAWER].transform.position.z - Time.deltaTime;
+			allObject[(int)IntObject.DRAWER].transform.position = newLoc;
 			yield return null;
 		}
-		allObject[4].collider.enabled = true;
-		allObject[2].collider.enabled = false;
+		allObject[(int)IntObject.PAPER].collider.enabled = true;
+		allObject[(int)IntObject.DRAWER].collider.enabled = false;
 	}
 	
 	public virtual IEnumerator OpenDoor()
@@ -309,11 +309,11 @@ public class PlayerUpdate : MonoBehaviour
 		StartCoroutine(LoadLevel("Menu"));
 		(GameObject.Find("Blank").GetComponent("ChangeColor") as ChangeColor).isActive = true;
 		(GameObject.Find("White").GetComponent("ChangeColor") as ChangeColor).isActive = true;
-		while (allObject[0].transform.eulerAngles.y > 180)
+		while (allObject[(int)IntObject.DOOR].transform.eulerAngles.y > 180)
 		{
-			Vector3 newRot = allObject[0].transform.eulerAngles;
-			newRot.y = allObject[0].transform.eulerAngles.y - (Time.deltaTime * 30);
-			allObject[0].transform.eulerAngles = newRot;
+			Vector3 newRot = allObject[(int)IntObject.DOOR].transform.eulerAngles;
+			newRot.y = allObject[(int)IntObject.DOOR].transform.eulerAngles.y - (Time.deltaTime * 30);
+			allObject[(int)IntObject.DOOR].transform.eulerAngles = newRot;
 			yield return null;
 		}
 	}
@@ -324,15 +324,15 @@ public class PlayerUpdate : MonoBehaviour
 		audio.clip = safe;
 		audio.Play();
 		StartCoroutine(DiscardSafeLock());
-		while (allObject[7].transform.eulerAngles.y > 270)
+		while (allObject[(int)IntObject.SAFE].transform.eulerAngles.y > 270)
 		{
-			Vector3 newRot = allObject[7].transform.eulerAngles;
-			newRot.y = allObject[7].transform.eulerAngles.y - (Time.deltaTime * 90);
-			allObject[7].transform.eulerAngles = newRot;
+			Vector3 newRot = allObject[(int)IntObject.SAFE].transform.eulerAngles;
+			newRot.y = allObject[(int)IntObject.SAFE].transform.eulerAngles.y - (Time.deltaTime * 90);
+			allObject[(int)IntObject.SAFE].transform.eulerAngles = newRot;
 			yield return null;
 		}
-		allObject[7].collider.enabled = false;
-		allObject[1].collider.enabled = true;
+		allObject[(int)IntObject.SAFE].collider.enabled = false;
+		allObject[(int)IntObject.DOORKEY].collider.enabled = true;
 	}
 	
 	public virtual void CheckDiscard()
@@ -351,7 +351,7 @@ public class PlayerUpdate : MonoBehaviour
 			{
 				audio.clip = key;
 				audio.Play();
-				allObject[3].SetActive(true);
+				allObject[(int)IntObject.DRAWERKEY].SetActive(true);
 				state = Status.IDLE;
 				holdingObject.AddComponent("DiscardObject");
 			}
@@ -361,7 +361,7 @@ public class PlayerUpdate : MonoBehaviour
 				{
 					audio.clip = paper;
 					audio.Play();
-					allObject[4].SetActive(true);
+					allObject[(int)IntObject.PAPER].SetActive(true);
 					state = Status.IDLE;
 					holdingObject.AddComponent("DiscardObject");
 				}
@@ -369,7 +369,7 @@ public class PlayerUpdate : MonoBehaviour
 				{
 					if (state == Status.PICK_PAINT)
 					{
-						allObject[5].SetActive(true);
+						allObject[(int)IntObject.PAINT].SetActive(true);
 						state = Status.IDLE;
 						holdingObject.AddComponent("DiscardObject");
 					}
@@ -379,7 +379,7 @@ public class PlayerUpdate : MonoBehaviour
 						{
 							audio.clip = key;
 							audio.Play();
-							allObject[1].SetActive(true);
+							allObject[(int)IntObject.DOORKEY].SetActive(true);
 							state = Status.IDLE;
 							holdingObject.AddComponent("DiscardObject");
 						}
@@ -398,12 +398,12 @@ public class PlayerUpdate : MonoBehaviour
 		float timer = 1;
 		audio.clip = key;
 		audio.Play();
-		holdingObject = (GameObject)Instantiate(allObject[3]);
+		holdingObject = (GameObject)Instantiate(allObject[(int)IntObject.DRAWERKEY]);
 		holdingObject.tag = "Untagged";
 		holdingObject.collider.enabled = false;
 		holdingObject.transform.parent = Camera.main.transform;
-		holdingObject.name = allObject[3].name;
-		allObject[3].SetActive(false);
+		holdingObject.name = allObject[(int)IntObject.DRAWERKEY].name;
+		allObject[(int)IntObject.DRAWERKEY].SetActive(false);
 		state = Status.PICK_DRAWERKEY;
 		ShowDescription("A key!!! lets see what it can unlock...");
 		finalPosition = new Vector3(0, -0.05f, 1);
@@ -446,13 +446,13 @@ public class PlayerUpdate : MonoBehaviour
 		Vector3 translate = new Vector3();
 		Vector3 finalPosition = new Vector3();
 		float timer = 1;
-		holdingObject = (GameObject)Instantiate(allObject[5], allObject[5].transform.position, allObject[5].transform.rotation);
+		holdingObject = (GameObject)Instantiate(allObject[(int)IntObject.PAINT], allObject[(int)IntObject.PAINT].transform.position, allObject[(int)IntObject.PAINT].transform.rotation);
 		holdingObject.tag = "Untagged";
 		holdingObject.collider.enabled = false;
 		holdingObject.transform.parent = Camera.main.transform;
-		holdingObject.name = allObject[5].name;
+		holdingObject.name = allObject[(int)IntObject.PAINT].name;
 		holdingObject.AddComponent("FixRotation");
-		allObject[5].SetActive(false);
+		allObject[(int)IntObject.PAINT].SetActive(false);
 		state = Status.PICK_PAINT;
 		ShowDescription("A can of paint... what can i do with it...");
 		finalPosition = new Vector3(-0.2f, -0.25f, 1);
@@ -482,12 +482,12 @@ public class PlayerUpdate : MonoBehaviour
 		float timer = 1;
 		audio.clip = paper;
 		audio.Play();
-		holdingObject = (GameObject)Instantiate(allObject[4], allObject[4].transform.position, allObject[4].transform.rotation);
+		holdingObject = (GameObject)Instantiate(allObject[(int)IntObject.PAPER], allObject[(int)IntObject.PAPER].transform.position, allObject[(int)IntObject.PAPER].transform.rotation);
 		holdingObject.tag = "Untagged";
 		holdingObject.collider.enabled = false;
 		holdingObject.transform.parent = Camera.main.transform;
-		holdingObject.name = allObject[4].name;
-		allObject[4].SetActive(false);
+		holdingObject.name = allObject[(int)IntObject.PAPER].name;
+		allObject[(int)IntObject.PAPER].SetActive(false);
 		state = Status.PICK_DOCUMENT;
 		ShowDescription("Its a series of number...what does it mean?");
 		finalPosition = new Vector3(0, 0, 0.3f);
@@ -534,12 +534,12 @@ public class PlayerUpdate : MonoBehaviour
 		float timer = 1;
 		audio.clip = key;
 		audio.Play();
-		holdingObject = (GameObject)Instantiate(allObject[1], allObject[1].transform.position, allObject[1].transform.rotation);
+		holdingObject = (GameObject)Instantiate(allObject[(int)IntObject.DOORKEY], allObject[(int)IntObject.DOORKEY].transform.position, allObject[(int)IntObject.DOORKEY].transform.rotation);
 		holdingObject.tag = "Untagged";
 		holdingObject.collider.enabled = false;
 		holdingObject.transform.parent = Camera.main.transform;
-		holdingObject.name = allObject[1].name;
-		allObject[1].SetActive(false);
+		holdingObject.name = allObject[(int)IntObject.DOORKEY].name;
+		allObject[(int)IntObject.DOORKEY].SetActive(false);
 		state = Status.PICK_DOORKEY;
 		ShowDescription("Another key... is it the one that could set me free?");
 		finalPosition = new Vector3(0, -0.05f, 1);
@@ -579,30 +579,30 @@ public class PlayerUpdate : MonoBehaviour
 	
 	public virtual IEnumerator ShowSafeLock()
 	{
-		allObject[10].SetActive(true);
-		allObject[10].transform.position = Camera.main.transform.position + Camera.main.transform.forward * 1.5f;
-		allObject[10].transform.forward = -discardVector;
-		allObject[10].transform.Rotate(180, 0, 270);
-		Vector3 localScale = allObject[10].transform.localScale;
+		allObject[(int)IntObject.SAFELOCK].SetActive(true);
+		allObject[(int)IntObject.SAFELOCK].transform.position = Camera.main.transform.position + Camera.main.transform.forward * 1.5f;
+		allObject[(int)IntObject.SAFELOCK].transform.forward = -discardVector;
+		allObject[(int)IntObject.SAFELOCK].transform.Rotate(180, 0, 270);
+		Vector3 localScale = allObject[(int)IntObject.SAFELOCK].transform.localScale;
 		localScale.x = 0;
-		allObject[10].transform.localScale = localScale;
-		localScale = allObject[10].transform.localScale;
+		allObject[(int)IntObject.SAFELOCK].transform.localScale = localScale;
+		localScale = allObject[(int)IntObject.SAFELOCK].transform.localScale;
 		localScale.y = 0;
-		allObject[10].transform.localScale = localScale;
-		localScale = allObject[10].transform.localScale;
+		allObject[(int)IntObject.SAFELOCK].transform.localScale = localScale;
+		localScale = allObject[(int)IntObject.SAFELOCK].transform.localScale;
 		localScale.z = 0;
-		allObject[10].transform.localScale = localScale;
-		while (allObject[10].transform.localScale.x < 1)
+		allObject[(int)IntObject.SAFELOCK].transform.localScale = localScale;
+		while (allObject[(int)IntObject.SAFELOCK].transform.localScale.x < 1)
 		{
-			Vector3 newScale = allObject[10].transform.localScale;
-			newScale.x = allObject[10].transform.localScale.x + (2 * Time.deltaTime);
-			allObject[10].transform.localScale = newScale;
-			newScale = allObject[10].transform.localScale;
-			newScale.y = allObject[10].transform.localScale.y + (2 * Time.deltaTime);
-			allObject[10].transform.localScale = newScale;
-			newScale = allObject[10].transform.localScale;
-			newScale.z = allObject[10].transform.localScale.z + (2 * Time.deltaTime);
-			allObject[10].transform.localScale = newScale;
+			Vector3 newScale = allObject[(int)IntObject.SAFELOCK].transform.localScale;
+			newScale.x = allObject[(int)IntObject.SAFELOCK].transform.localScale.x + (2 * Time.deltaTime);
+			allObject[(int)IntObject.SAFELOCK].transform.localScale = newScale;
+			newScale = allObject[(int)IntObject.SAFELOCK].transform.localScale;
+			newScale.y = allObject[(int)IntObject.SAFELOCK].transform.localScale.y + (2 * Time.deltaTime);
+			allObject[(int)IntObject.SAFELOCK].transform.localScale = newScale;
+			newScale = allObject[(int)IntObject.SAFELOCK].transform.localScale;
+			newScale.z = allObject[(int)IntObject.SAFELOCK].transform.localScale.z + (2 * Time.deltaTime);
+			allObject[(int)IntObject.SAFELOCK].transform.localScale = newScale;
 			yield return null;
 		}
 		for (int count = 0; count < 6; count++)
@@ -614,24 +614,24 @@ public class PlayerUpdate : MonoBehaviour
 	
 	public virtual IEnumerator DiscardSafeLock()
 	{
-		while (allObject[10].transform.localScale.x > 0)
+		while (allObject[(int)IntObject.SAFELOCK].transform.localScale.x > 0)
 		{
-			Vector3 newScale = allObject[10].transform.localScale;
-			newScale.x = allObject[10].transform.localScale.x - (2 * Time.deltaTime);
-			allObject[10].transform.localScale = newScale;
-			newScale = allObject[10].transform.localScale;
-			newScale.y = allObject[10].transform.localScale.y - (2 * Time.deltaTime);
-			allObject[10].transform.localScale = newScale;
-			newScale = allObject[10].transform.localScale;
-			newScale.z = allObject[10].transform.localScale.z - (2 * Time.deltaTime);
-			allObject[10].transform.localScale = newScale;
+			Vector3 newScale = allObject[(int)IntObject.SAFELOCK].transform.localScale;
+			newScale.x = allObject[(int)IntObject.SAFELOCK].transform.localScale.x - (2 * Time.deltaTime);
+			allObject[(int)IntObject.SAFELOCK].transform.localScale = newScale;
+			newScale = allObject[(int)IntObject.SAFELOCK].transform.localScale;
+			newScale.y = allObject[(int)IntObject.SAFELOCK].transform.localScale.y - (2 * Time.deltaTime);
+			allObject[(int)IntObject.SAFELOCK].transform.localScale = newScale;
+			newScale = allObject[(int)IntObject.SAFELOCK].transform.localScale;
+			newScale.z = allObject[(int)IntObject.SAFELOCK].transform.localScale.z - (2 * Time.deltaTime);
+			allObject[(int)IntObject.SAFELOCK].transform.localScale = newScale;
 			yield return null;
 		}
 		for (int count = 0; count < 6; count++)
 		{
 			GameObject.Find((RuntimeServices.op_Addition("NumberRoll ", count))).collider.enabled = false;
 		}
-		allObject[10].SetActive(false);
+		allObject[(int)IntObject.SAFELOCK].SetActive(false);
 	}
 	
 	public virtual IEnumerator LoadLevel(string level)
