@@ -144,14 +144,14 @@ public class Tutorial : MonoBehaviour {
 	//not changing if same
 	public bool SelectionChange()
 	{
-		bool temp = false;
+		bool changed = false;
 		if(currentObject != previousObject)
-			temp = true;
+			changed = true;
 		else
-			temp = false;
+			changed = false;
 		
 		previousObject = currentObject;
-		return temp;
+		return changed;
 	}
 	
 	public float Angle(Vector3 v1, Vector3 v2)
