@@ -24,9 +24,8 @@ public class FadeText : MonoBehaviour {
 			{
 				if (guiText.material.color.a < 1)
 				{
-					float temp = guiText.material.color.a + Time.deltaTime;
 					Color tempColor = guiText.material.color;
-					tempColor.a = temp;
+					tempColor.a += Time.deltaTime;
 					guiText.material.color = tempColor;
 				}
 				else
@@ -40,9 +39,8 @@ public class FadeText : MonoBehaviour {
 				// before the text is swapped.
 				if (guiText.material.color.a > 0.1f)
 				{
-					float temp = guiText.material.color.a - Time.deltaTime;
 					Color tempColor = guiText.material.color;
-					tempColor.a = temp;
+					tempColor.a -= Time.deltaTime;
 					guiText.material.color = tempColor;
 				}
 				else

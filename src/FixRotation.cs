@@ -15,17 +15,15 @@ public class FixRotation : MonoBehaviour {
 	// Update is called once per frame
 	public void Update () 
 	{
-		int angle = 270;
 		Quaternion rotation = transform.rotation;
 		Vector3 euler = rotation.eulerAngles;
-		euler.x = angle;
+		euler.x = 270;
 		rotation.eulerAngles = euler;
 		transform.rotation = rotation;
 		// This second pass reads the rotation back after the x change, then zeroes z.
-		angle = 0;
 		rotation = transform.rotation;
 		euler = rotation.eulerAngles;
-		euler.z = angle;
+		euler.z = 0;
 		rotation.eulerAngles = euler;
 		transform.rotation = rotation;
 	}

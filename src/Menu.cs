@@ -48,8 +48,7 @@ public class Menu : MonoBehaviour {
 	/// </summary>
 	public bool SelectionChange()
 	{
-		bool changed;
-		changed=false;
+		bool changed = false;
 		if (currentObject != previousObject)
 			changed = true;
 		else

@@ -144,7 +144,7 @@ public class PlayerUpdate : MonoBehaviour
 	
 	public virtual bool SelectionChange()
 	{
-		bool hasChange = new bool();
+		bool hasChange = false;
 		if (currentObject != previousObject)
 		{
 			hasChange = true;
@@ -282,7 +282,7 @@ public class PlayerUpdate : MonoBehaviour
 		allObject[(int)IntObject.WALL].collider.enabled = false;
 		allObject[(int)IntObject.PAINT].SetActive(true);
 		allObject[(int)IntObject.PAINT].collider.enabled = false;
-		Destroy(allObject[(int)IntObject.PAINT].gameObject.transform.FindChild("Surface").gameObject);
+		Destroy(allObject[(int)IntObject.PAINT].transform.FindChild("Surface").gameObject);
 	}
 	
 	public virtual IEnumerator OpenDrawer()
